@@ -28,11 +28,10 @@ public class XML : MonoBehaviour {
         {
             XmlElement data = doc.CreateElement("coin" + i.ToString());
             data.SetAttribute("type", (coinData[i]._type).ToString());
-            // Vector3.ToString gives "(x, y, z)" with one decimal place by default, so the saved
-            // position is rounded, e.g. 1.26 is stored as "1.3".
-            data.SetAttribute("position", coinData[i]._position.ToString());
-            data.SetAttribute("rotation", coinData[i]._rotation.ToString());
-            data.SetAttribute("scale", coinData[i]._scale.ToString());
+            // Written with the round-trip format: the default ToString keeps one decimal place.
+            data.SetAttribute("position", coinData[i]._position.ToString("R"));
+            data.SetAttribute("rotation", coinData[i]._rotation.ToString("R"));
+            data.SetAttribute("scale", coinData[i]._scale.ToString("R"));
             root.AppendChild(data);
         }
         doc.AppendChild(root);

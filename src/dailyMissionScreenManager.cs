@@ -59,17 +59,19 @@ public class dailyMissionScreenManager : MonoBehaviour
 
         //存储到DataManager
         string dailyMissionIDs = string.Empty;//用来存储任务ID
+        string dailyMissionNeedNum = string.Empty;
         for (int i = 0; i < dailyMissionList.Count; i++)
         {
             // IDs are joined as plain digits, so this only works when every ID is a single digit;
             // for example IDs 3, 7 and 1 become "371".
             dailyMissionIDs += dailyMissionList[i].id;
-            // Levels are appended to the existing value one after another and read back by
-            // position in LoadData, so each level has to be one digit.
-            gameManager.Instance._dataManager.dailyMissionNeedNum += dailyMissionList[i].level;
+            // Levels are joined the same way and read back by position in LoadData, so each level
+            // has to be one digit.
+            dailyMissionNeedNum += dailyMissionList[i].level;
         }
 
         gameManager.Instance._dataManager.dailyMissionIDs = dailyMissionIDs;
+        gameManager.Instance._dataManager.dailyMissionNeedNum = dailyMissionNeedNum;
         gameManager.Instance._dataManager.dailyMissionCurrIdx = 0;
 
         setMissionData();

@@ -1,0 +1,7 @@
+// The save files keep these names.
+public enum GemType
+{
+    Red,
+    Blue,
+    Green
+}

@@ -1,0 +1,6 @@
+public enum NumAlignType
+{
+    Left,
+    Center,
+    Right
+}

@@ -1,0 +1,7 @@
+public class SuitBaseData
+{
+    public class SuitUnit
+    {
+        public int id;
+    }
+}

@@ -1,0 +1,4 @@
+public enum TeachType_Guide
+{
+    Suit_getSkill
+}

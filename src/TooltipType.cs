@@ -1,0 +1,12 @@
+public enum TooltipType
+{
+    NoButton,
+    Gift4FstNoCoin,
+    Button_toShop,
+    Button_transStage,
+    AlphaVersion,
+    TeachBossReward,
+    BuySucess,
+    BuyFail,
+    ToShopOrWatchAD
+}
