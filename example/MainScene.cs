@@ -96,7 +96,7 @@ public class MainScene
         Label(ui, "ArabicLabel", "مرحبا").gameObject.AddComponent<abraicFucking>();
 
         // Starts active: its Awake hides it.
-        Tooltip tip = Add<Tooltip>(ui, "Tooltip");
+        Tooltip tip = Add<Tooltip>(root, "Tooltip");
         tip.gameObject.AddComponent<TweenScale>();
         tip.gameObject.AddComponent<SetAndClearCurrWindow>();
         tip.widgets = Add(tip.gameObject, "Widgets");
