@@ -116,7 +116,7 @@ public class MainScene
         Add<coinAllDestroyArea>(board, "MapArea").gameObject.AddComponent<Collider>();
         Add<Collider>(board, "Pusher").gameObject.tag = "pushbox";
         Add<Collider>(board, "Wall").gameObject.tag = "wall";
-        for (int i = 1; i <= 3; i++) Add<Collider>(board, "Coin" + i);
+        for (int i = 1; i <= 5; i++) Add<Collider>(board, "Coin" + i);
         return scene;
     }
 
@@ -179,6 +179,8 @@ public class MainScene
         if (method == "SetActive") go.SetActive(arg == "true");
         else if (method == "OnTriggerEnter" && other != null) go.SendMessage(method, other.GetComponent<Collider>());
         else if (method == "OnCollisionEnter" && other != null) go.SendMessage(method, new Collision(other));
+        else if (method == "ShowTip" && arg.Contains(' ') && Enum.TryParse(arg.Substring(arg.LastIndexOf(' ') + 1), out TooltipType type))
+            go.GetComponent<Tooltip>().ShowTip(arg.Substring(0, arg.LastIndexOf(' ')), type);
         else if (int.TryParse(arg, out int n)) go.SendMessage(method, n);
         else go.SendMessage(method, arg);
         MonoBehaviour.RunFrame(1f);

@@ -6,7 +6,7 @@ public class MissionTests : SceneTest
 {
     dailyMissionScreenManager Screen { get { return Main.dailyMission; } }
 
-    // Starts the scene with saved missions: 1 COIN (10 coins for 2 gems), 3 GEM (2 gems for 50 coins),
+    // Starts the scene with saved missions: 1 COIN (3 coins for 2 gems), 3 GEM (2 gems for 50 coins),
     // 2 FRUITMACHINE (3 plays for 50 coins), all at level 0.
     void StartWith(string ids, int index)
     {
@@ -39,7 +39,7 @@ public class MissionTests : SceneTest
     public void CollectingCompletesTheMissionOnceAndMovesOn()
     {
         StartWith("132", 0);
-        Data.dailyGetCoins = 9;
+        Data.dailyGetCoins = 2;
         scene.Execute("MainArea OnCollisionEnter Coin1");
         Assert.Equal((2, "2"), (Data.gems, Main.gemNum.text));
         Assert.Equal(1, Data.dailyMissionCurrIdx);

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Vector3, Quaternion and Color, written out as the engine writes them.
 using System.Globalization;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -16,10 +17,7 @@ namespace UnityEngine
 
         public override string ToString() { return ToString("F1"); }
 
-        public string ToString(string format)
-        {
-            return "(" + x.ToString(format, CultureInfo.InvariantCulture) + ", " + y.ToString(format, CultureInfo.InvariantCulture) + ", " + z.ToString(format, CultureInfo.InvariantCulture) + ")";
-        }
+        public string ToString(string format) { return Values.Write(format, x, y, z); }
     }
 
     public struct Quaternion
@@ -36,9 +34,15 @@ namespace UnityEngine
 
         public override string ToString() { return ToString("F1"); }
 
-        public string ToString(string format)
+        public string ToString(string format) { return Values.Write(format, x, y, z, w); }
+    }
+
+    static class Values
+    {
+        // "(1.0, 2.0, 3.0)" with the format for each value.
+        internal static string Write(string format, params float[] values)
         {
-            return "(" + x.ToString(format, CultureInfo.InvariantCulture) + ", " + y.ToString(format, CultureInfo.InvariantCulture) + ", " + z.ToString(format, CultureInfo.InvariantCulture) + ", " + w.ToString(format, CultureInfo.InvariantCulture) + ")";
+            return "(" + string.Join(", ", values.Select(v => v.ToString(format, CultureInfo.InvariantCulture))) + ")";
         }
     }
 
