@@ -27,9 +27,7 @@ public class UIGrid : MonoBehaviour
 
     public List<Transform> GetChildList()
     {
-        List<Transform> list = new List<Transform>();
-        for (int i = 0; i < transform.childCount; i++) list.Add(transform.GetChild(i));
-        return list;
+        return new List<Transform>(transform.children);
     }
 
     public Transform GetChild(int index)
