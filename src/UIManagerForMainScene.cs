@@ -63,7 +63,11 @@ public class UIManagerForMainScene : MonoBehaviour
             ts.PlayForward();
         }
         // At the next frame: a mission's own reward comes through here before its index moves on.
-        dailyMission.Invoke("CheckCurrDailyMission", 0f);
+        // Once all are done there is no current mission to check (LoadData checks only then too).
+        if (!dailyMission.bMissionCompleted)
+        {
+            dailyMission.Invoke("CheckCurrDailyMission", 0f);
+        }
     }
 
     public void ShowGemShop()

@@ -68,6 +68,11 @@ public class MissionTests : SceneTest
         Data.dailyLabaNum = 10;
         Screen.CheckDailyMission(DailyMissionBaseData.DailyMissionType.FRUITMACHINE);
         Assert.Equal(150, Data.coins);
+
+        // Saved with every mission done: no current mission, and a coin checks nothing.
+        scene = MainScene.Build();
+        Assert.DoesNotContain("Exception", Console(() => { StartWith("132", 3); scene.Execute("MainArea OnCollisionEnter Coin1"); }));
+        Assert.True(Screen.finishedWidgets[0].activeSelf);
     }
 
     [Theory]
