@@ -42,7 +42,7 @@ public class XML : MonoBehaviour {
     public static List<SaveManager.ItemSaveInfo> getCoinData(string fileName)
     {
         string Path = CommonMethods.GetRootPath() + "/" + fileName + ".xml";
-        List<SaveManager.ItemSaveInfo> result = new List<SaveManager.ItemSaveInfo>(); ;
+        List<SaveManager.ItemSaveInfo> result = new List<SaveManager.ItemSaveInfo>();
         // A missing file gives an empty list; a file that exists but fails to decrypt or lacks a
         // "coins" root throws.
         if (File.Exists(Path))
@@ -55,7 +55,7 @@ public class XML : MonoBehaviour {
             {
                 // The type attribute holds the enum's name as written by ToString, so renaming an
                 // EItemSpVaule member breaks old saves.
-                result.Add(new SaveManager.ItemSaveInfo((EItemSpVaule)System.Enum.Parse(typeof(EItemSpVaule), item.GetAttribute("type").ToString()), stringToVector3(item.GetAttribute("position")), stringToQuaternion(item.GetAttribute("rotation")), stringToVector3(item.GetAttribute("scale"))));
+                result.Add(new SaveManager.ItemSaveInfo((EItemSpVaule)System.Enum.Parse(typeof(EItemSpVaule), item.GetAttribute("type")), stringToVector3(item.GetAttribute("position")), stringToQuaternion(item.GetAttribute("rotation")), stringToVector3(item.GetAttribute("scale"))));
             }
         }
         return result;
@@ -74,7 +74,7 @@ public class XML : MonoBehaviour {
         {
             XmlElement data = doc.CreateElement("monster" + i.ToString());
             data.SetAttribute("type", (monsterData[i]._type).ToString());
-            data.SetAttribute("parentName", (monsterData[i]._parentName).ToString());
+            data.SetAttribute("parentName", monsterData[i]._parentName);
             root.AppendChild(data);
         }
         doc.AppendChild(root);
@@ -83,7 +83,7 @@ public class XML : MonoBehaviour {
     public static List<SaveManager.MonsterSaveInfo> getMonsterData(string fileName)
     {
         string Path = CommonMethods.GetRootPath() + "/" + fileName + ".xml";
-        List<SaveManager.MonsterSaveInfo> result = new List<SaveManager.MonsterSaveInfo>(); ;
+        List<SaveManager.MonsterSaveInfo> result = new List<SaveManager.MonsterSaveInfo>();
         if (File.Exists(Path))
         {
             XmlDocument doc = XML.DecryptLoadXML(Path);
@@ -94,7 +94,7 @@ public class XML : MonoBehaviour {
             {
                 // Both attributes are cut at the first double quote before use; the type must
                 // parse as a MonsterType member name.
-                result.Add(new SaveManager.MonsterSaveInfo((MonsterType)(int)System.Enum.Parse(typeof(MonsterType), convertMonsterType_name(item.GetAttribute("type").ToString())), convertMonsterType_name(item.GetAttribute("parentName").ToString())));
+                result.Add(new SaveManager.MonsterSaveInfo((MonsterType)System.Enum.Parse(typeof(MonsterType), convertMonsterType_name(item.GetAttribute("type"))), convertMonsterType_name(item.GetAttribute("parentName"))));
             }
         }
         return result;
@@ -122,7 +122,7 @@ public class XML : MonoBehaviour {
     public static List<SaveManager.SuitSaveInfo> getSuitData(string fileName)
     {
         string Path = CommonMethods.GetRootPath() + "/" + fileName + ".xml";
-        List<SaveManager.SuitSaveInfo> result = new List<SaveManager.SuitSaveInfo>(); ;
+        List<SaveManager.SuitSaveInfo> result = new List<SaveManager.SuitSaveInfo>();
         if (File.Exists(Path))
         {
             XmlDocument doc = XML.DecryptLoadXML(Path);
@@ -133,7 +133,7 @@ public class XML : MonoBehaviour {
             {
                 // id and count are plain ints; a non-numeric value throws and stops the whole
                 // load.
-                result.Add(new SaveManager.SuitSaveInfo(int.Parse(item.GetAttribute("id").ToString()), int.Parse(item.GetAttribute("count").ToString())));
+                result.Add(new SaveManager.SuitSaveInfo(int.Parse(item.GetAttribute("id")), int.Parse(item.GetAttribute("count"))));
             }
         }
         return result;
@@ -157,7 +157,7 @@ public class XML : MonoBehaviour {
     public static List<SaveManager.GemSaveInfo> getGemData(string fileName)
     {
         string Path = CommonMethods.GetRootPath() + "/" + fileName + ".xml";
-        List<SaveManager.GemSaveInfo> result = new List<SaveManager.GemSaveInfo>(); ;
+        List<SaveManager.GemSaveInfo> result = new List<SaveManager.GemSaveInfo>();
         if (File.Exists(Path))
         {
             //结点列表
@@ -168,38 +168,32 @@ public class XML : MonoBehaviour {
             {
                 // The gem type is trimmed with the monster name helper before the GemType name
                 // lookup.
-                result.Add(new SaveManager.GemSaveInfo((GemType)(int)System.Enum.Parse(typeof(GemType), convertMonsterType_name(item.GetAttribute("type").ToString())), int.Parse(item.GetAttribute("count").ToString())));
+                result.Add(new SaveManager.GemSaveInfo((GemType)System.Enum.Parse(typeof(GemType), convertMonsterType_name(item.GetAttribute("type"))), int.Parse(item.GetAttribute("count"))));
             }
         }
         return result;
     }
     private static Vector3 stringToVector3(string position)
     {
-        Vector3 position1;
         // Splitting "(1.0, 2.0, 3.0)" on parentheses and commas gives "", "1.0", " 2.0", " 3.0",
         // "", so the numbers sit at indices 1 to 3; float.Parse ignores the leading spaces.
         string[] strList = position.Split(new char[] { '(', ')', ',', '\"', '\"' });
         // float.Parse uses the current culture, so a locale with a comma decimal separator would
         // read the text differently.
-        position1 = new Vector3(float.Parse(strList[1]), float.Parse(strList[2]), float.Parse(strList[3]));
-        return position1;
+        return new Vector3(float.Parse(strList[1]), float.Parse(strList[2]), float.Parse(strList[3]));
     }
-    private static Quaternion stringToQuaternion(string rotaton)
+    private static Quaternion stringToQuaternion(string rotation)
     {
-        Quaternion rotation1;
-        string[] strList = rotaton.Split(new char[] { '(', ')', ',', '\"', '\"' });
+        string[] strList = rotation.Split(new char[] { '(', ')', ',', '\"', '\"' });
         // Quaternion.ToString writes x, y, z, w in that order, which lands them at indices 1 to 4.
-        rotation1 = new Quaternion(float.Parse(strList[1]), float.Parse(strList[2]), float.Parse(strList[3]), float.Parse(strList[4]));
-        return rotation1;
+        return new Quaternion(float.Parse(strList[1]), float.Parse(strList[2]), float.Parse(strList[3]), float.Parse(strList[4]));
     }
     private static string convertMonsterType_name(string type_name)
     {
-        string result;
         // Keeps only the text before the first double quote; a string with no quote is returned
         // whole.
         string[] strList = type_name.Split('\"');
-        result = strList[0];
-        return result;
+        return strList[0];
     }
         //Xml 增加
    
@@ -223,8 +217,7 @@ public class XML : MonoBehaviour {
         string  infoData = sr.ReadToEnd();
         sr.Close();
        // 读取还原 数据
-        string fileDate = Decrypt(infoData);
-        return fileDate;
+        return Decrypt(infoData);
     }
     /*加密保存XML*/
     public static void EncryptSaveXML(string xmlpath)
@@ -298,9 +291,9 @@ public class XML : MonoBehaviour {
         ICryptoTransform cTransform = rDel.CreateDecryptor();
         // Non-Base64 input throws FormatException, and the wrong key or corrupted data throws
         // CryptographicException on the padding.
-        byte[] toEncryptArray = System.Convert.FromBase64String(toD);
-        byte[] resultArray2 = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
-        return Encoding.UTF8.GetString(resultArray2);
+        byte[] toDecryptArray = System.Convert.FromBase64String(toD);
+        byte[] resultArray = cTransform.TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
+        return Encoding.UTF8.GetString(resultArray);
     }
   #endregion
 }
