@@ -166,7 +166,7 @@ public class Tooltip : MonoBehaviour {
         info.type = 1;
         info.count = 30;
         coins.Add(info);
-        RewardMulti coin30 = UIManagerForMainScene.Instance.MultiReward(coins, false, true);
+        UIManagerForMainScene.Instance.MultiReward(coins, false, true);
 
         gameManager.Instance._dataManager.UpdataDailyADRewardNum_shop(1);
         this.gameObject.SetActive(false);
