@@ -31,7 +31,7 @@ public class DailyMissionBaseData
         ArrayList list = ReadDatFile.Instance.GetFileStringArray(strFilePath, true);
         for (int i = 3; i < list.Count; ++i)
         {
-            string[] contents = ReadDatFile.Instance.GetDateByLine((string)list[i]);
+            string[] contents = ReadDatFile.Instance.GetDataByLine((string)list[i]);
             if (contents.Length < 7)
             {
                 break;

@@ -19,7 +19,7 @@ public class ReadDatFile
         return new ArrayList(File.ReadAllLines(path));
     }
 
-    public string[] GetDateByLine(string line)
+    public string[] GetDataByLine(string line)
     {
         return line.Split('\t');
     }

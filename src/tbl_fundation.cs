@@ -85,7 +85,7 @@ public class Tabletbl_fundation
        
         for (int i = offset; i < list.Count; ++i)
         {
-            string[] contents = ReadDatFile.Instance.GetDateByLine((string)list[i]);
+            string[] contents = ReadDatFile.Instance.GetDataByLine((string)list[i]);
             // A row with fewer than 5 columns ends the load; it warns only when the first cell is
             // not empty, so a trailing blank line passes quietly.
             if (contents.Length < 5)

@@ -85,7 +85,7 @@ public class Tabletbl_sign
    
         for (int i = offset; i < list.Count; ++i)
         {
-            string[] contents = ReadDatFile.Instance.GetDateByLine((string)list[i]);
+            string[] contents = ReadDatFile.Instance.GetDataByLine((string)list[i]);
             if (contents.Length < 7)
             {
                 if (contents.Length > 0 && !contents[0].Equals(""))
