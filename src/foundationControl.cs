@@ -54,7 +54,7 @@ public class foundationControl : MonoBehaviour
             single.setFundatonData(_dict[i]);
             single.BuyEvent += takeReward;
             // Row i maps to foundation slot i+1 because slot 0 is the purchase flag.
-            single.cantake = getFoundationState(i + 1) == 0 ? true : false;
+            single.cantake = getFoundationState(i + 1) == 0;
             single.foundationindex = i + 1;
         }
         setbuyBtnState();
